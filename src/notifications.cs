@@ -1,0 +1,15 @@
+using System;
+using UnityEngine;
+using System.Runtime.CompilerServices;
+
+[Serializable]
+public class notifications : MonoBehaviour {
+	/// <summary>
+	/// Both callbacks are empty, so this component has no behaviour of its own.
+	/// </summary>
+	public virtual void Start() {
+	}
+
+	public virtual void Update() {
+	}
+}
