@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class pasarEscena : MonoBehaviour {
@@ -29,15 +28,15 @@ public class pasarEscena : MonoBehaviour {
 			if (textura == null) {
 				// Without a texture, three stacked buttons each set a quality level before loading
 				// escena; with one, a single image button loads it unchanged.
-				if (GUI.Button(new Rect(423f, 353f, 157f, 20f), RuntimeServices.op_Addition(mensaje, " in fastest quality     "))) {
+				if (GUI.Button(new Rect(423f, 353f, 157f, 20f), mensaje + " in fastest quality     ")) {
 					QualitySettings.currentLevel = QualityLevel.Fastest;
 					Application.LoadLevel(escena);
 				}
-				if (GUI.Button(new Rect(423f, 378f, 157f, 20f), RuntimeServices.op_Addition(mensaje, " in good quality     "))) {
+				if (GUI.Button(new Rect(423f, 378f, 157f, 20f), mensaje + " in good quality     ")) {
 					QualitySettings.currentLevel = QualityLevel.Good;
 					Application.LoadLevel(escena);
 				}
-				if (GUI.Button(new Rect(423f, 403f, 157f, 20f), RuntimeServices.op_Addition(mensaje, " in fantastic quality"))) {
+				if (GUI.Button(new Rect(423f, 403f, 157f, 20f), mensaje + " in fantastic quality")) {
 					QualitySettings.currentLevel = QualityLevel.Fantastic;
 					Application.LoadLevel(escena);
 				}
