@@ -32,7 +32,7 @@ public class luzIntermitente : MonoBehaviour {
 	public virtual void Update () {
 		// Toggles once tiempoActual + intervalo has passed, so each material shows for at least
 		// intervalo seconds; any material other than materialApagado counts as lit.
-		if (activado && !(tiempoActual + intervalo >= Time.time)) {
+		if (activado && tiempoActual + intervalo < Time.time) {
 			if (gameObject.GetComponent<Renderer>().sharedMaterial == materialApagado) {
 				gameObject.GetComponent<Renderer>().sharedMaterial = materialEncendido;
 			} else {

@@ -49,7 +49,7 @@ public class pasarEscena : MonoBehaviour {
 	public virtual void Update () {
 		// A tiempo of -1 disables the timed change. Otherwise it fires every frame after tiempo
 		// seconds, e.g. from 3.0 s on with the default.
-		if (tiempo != -1 && !(tiempo >= Time.timeSinceLevelLoad)) {
+		if (tiempo != -1 && tiempo < Time.timeSinceLevelLoad) {
 			// If a ".TransicionEscena" object exists, it receives the scene name and performs the
 			// change instead of a direct load.
 			GameObject efecto = GameObject.Find(".TransicionEscena");

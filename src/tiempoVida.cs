@@ -13,7 +13,7 @@ public class tiempoVida : MonoBehaviour {
 	
 	public virtual void Start () {
 		// Zero or negative tiempo means the object is never destroyed by this component.
-		if (!(tiempo <= 0)) {
+		if (tiempo > 0) {
 			StartCoroutine_Auto(setTiempo(tiempo));
 		}
 	}
