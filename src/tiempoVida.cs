@@ -8,7 +8,7 @@ public class tiempoVida : MonoBehaviour {
 	
 	public virtual IEnumerator setTiempo (float t) {
 		yield return new WaitForSeconds(t);
-		UnityEngine.Object.Destroy(gameObject);
+		Destroy(gameObject);
 	}
 	
 	public virtual void Start () {
